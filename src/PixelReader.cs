@@ -57,12 +57,12 @@ public class PixelReader : MonoBehaviour {
 
 		Color colorBlack = new Color32(0, 0, 0, 255);//чёрный
 		Color color00 = new Color32(0, 0, 0, 255);//чёрный
-		Color color01 = new Color32((byte)0, (byte)170, (byte)224, (byte)255);//синий
-		Color color02 = new Color32((byte)165, (byte)234, (byte)75, (byte)1);//зеленый
-		Color color03 = new Color32((byte)240, (byte)221, (byte)0, (byte)255);//желтый
-		Color color04 = new Color((float)240, (float)153, 0f, (float)255);//оранжевый
-		Color color05 = new Color((float)255, (float)12, (float)153, (float)255);//розовый
-		Color color06 = new Color((float)224, (float)255, (float)240, (float)255);//бирюзовый
+		Color color01 = new Color32(0, 170, 224, 255);//синий
+		Color color02 = new Color32(165, 234, 75, 1);//зеленый
+		Color color03 = new Color32(240, 221, 0, 255);//желтый
+		Color color04 = new Color(240f, 153f, 0f, 255f);//оранжевый
+		Color color05 = new Color(255f, 12f, 153f, 255f);//розовый
+		Color color06 = new Color(224f, 255f, 240f, 255f);//бирюзовый
 
 		float worldViewHeight = MApplication.instance.worldViewArea.x;
 		float worldViewWidth = MApplication.instance.worldViewArea.y;
@@ -138,7 +138,7 @@ public class PixelReader : MonoBehaviour {
 		        myCross.GetComponent<SpriteRenderer>().color = col;
 		        myCross.transform.parent = PanelCross.transform;
 		        // Swatches sit one unit apart on local x: 0, 1, 2…
-		        myCross.transform.localPosition = new Vector3((float)(0 + n),0,-1);
+		        myCross.transform.localPosition = new Vector3(n,0,-1);
 		        n++;
 			}
 
